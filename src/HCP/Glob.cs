@@ -59,7 +59,7 @@ namespace HCP
         public static ComboxUtil Comb => s_Cmb;
         static Glob()
         {
-            s_ResMgr = null;
+            s_ResMgr = new ResourceManager("HCP.Strings", typeof(Glob).Assembly);
             m_AnaCallMnt = new JCommon.ViewMng("AnaCall");
             m_DigCallMnt = new JCommon.ViewMng("DigCall");
             m_AlamSysMnt = new JCommon.ViewMng("AlarmSys");
@@ -162,7 +162,7 @@ namespace HCP
         #region I18n
         public static string GetResString(string key)
         {
-            return string.Empty;
+            return s_ResMgr.GetString(key, s_Cultrue);
         }
         #endregion
 
