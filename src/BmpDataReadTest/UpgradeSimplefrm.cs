@@ -8,6 +8,7 @@ using log4net;
 using System.IO.Ports;
 using HCP.Pol;
 using System.IO;
+using AppConfigure;
 
 namespace BmpDataReadTest
 {
