@@ -4,6 +4,7 @@
  */
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -13,7 +14,7 @@ namespace Tests
 {
     static class Dialogs
     {
-        public static void CloseNext(Action action, Action<Form> check, params Form[] ignore)
+        public static void CloseNext(Action action, Action<Form> check)
         {
             Form seen = null;
             Exception failure = null;
@@ -21,7 +22,7 @@ namespace Tests
             {
                 timer.Tick += (s, e) =>
                 {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && !ignore.Contains(f));
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
                     if (null == dialog) return;
                     timer.Stop();
                     seen = dialog;
@@ -34,6 +35,28 @@ namespace Tests
             }
             Assert.NotNull(seen);
             if (null != failure) throw failure;
+        }
+
+        /// <summary>
+        /// The text of the message box that the action shows.
+        /// </summary>
+        public static string Message(Action action)
+        {
+            string text = null;
+            CloseNext(action, box => text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+            return text;
+        }
+
+        /// <summary>
+        /// Answers the file dialog that the action opens with path.
+        /// </summary>
+        public static void ChooseFile(Action action, string path)
+        {
+            CloseNext(action, dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = path;
+                dialog.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+            });
         }
     }
 }

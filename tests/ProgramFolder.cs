@@ -21,9 +21,19 @@ namespace Tests
 
         public string Place(string name, byte[] content)
         {
-            string path = Path.Combine(Application.StartupPath, name);
-            if (!File.Exists(path)) m_Made.Add(path);
+            string path = Remove(name);
             File.WriteAllBytes(path, content);
+            return path;
+        }
+
+        /// <summary>
+        /// Deletes the file now, and whatever stands under its name at the end.
+        /// </summary>
+        public string Remove(string name)
+        {
+            string path = Path.Combine(Application.StartupPath, name);
+            File.Delete(path);
+            m_Made.Add(path);
             return path;
         }
 
