@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using AppConfigure;
@@ -219,6 +220,11 @@ namespace Tests
         [Fact]
         public void LanguageChangeSwitchesTheStrings()
         {
+            // Before a language is set, the strings follow the thread's UI culture.
+            typeof(Glob).GetField("s_Cultrue", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
+            Assert.Equal("Group Call", Glob.ConvertContactType(1));
+
             Glob.m_LangMnt.DoChange("zh-CN");
             Assert.Equal("组呼", Glob.GetString("UI_GCall"));
             Assert.Equal("个呼", Glob.ConvertContactType(5));
@@ -250,6 +256,9 @@ namespace Tests
             {
                 Environment.CurrentDirectory = dir;
                 Assert.Equal("en-US", Glob.GetSetupLangs());
+                // A .dat file that is held open for reading elsewhere is read all the same.
+                using (File.OpenRead(Path.Combine(dir, "setup.dat")))
+                    Assert.Equal("en-US", Glob.GetSetupLangs());
             }
             finally
             {

@@ -231,7 +231,7 @@ namespace HCP
             string[] ins = Directory.GetFiles(Environment.CurrentDirectory, "*.dat", SearchOption.TopDirectoryOnly);
             foreach (string line in ins)
             {
-                using (Stream iStream = File.Open(line, FileMode.Open))
+                using (Stream iStream = File.OpenRead(line))
                 {
                     // Each .dat file is read whole into memory before it is searched.
                     byte[] buffer = new byte[iStream.Length];
@@ -736,12 +736,13 @@ namespace HCP
             }
         }
         /// <summary>
-        /// As a side effect, this switches both culture settings of the calling thread to s_Cultrue
-        /// whenever the UI culture differs. It then looks up title in that culture.
+        /// As a side effect, once a language is set, this switches both culture settings of the
+        /// calling thread to s_Cultrue whenever the UI culture differs. It then looks up title in
+        /// that culture; before a language is set, in the thread's UI culture.
         /// </summary>
         public static string GetString(string title)
         {
-            if (Thread.CurrentThread.CurrentUICulture != s_Cultrue)
+            if (null != s_Cultrue && Thread.CurrentThread.CurrentUICulture != s_Cultrue)
             {
                 Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = s_Cultrue;
             }
