@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
@@ -125,6 +126,27 @@ namespace Tests
         }
 
         [Fact]
+        public void WriteCountsAFailureWhenTheRadioStaysOutOfItsBootloader()
+        {
+            var radio = StartPeer("noboot.py", "while True: os.write(m,b'ID=1A2B3C4D\\n' if b'ID?' in os.read(m,4096) else b'ERR no bootloader\\n')");
+            try
+            {
+                fx.Ui(() =>
+                {
+                    fx.Get<TextBox>("txtAppFile").Text = fx.Firmware;
+                    int fail = fx.Count("lblWriteFail");
+                    Assert.Equal("The radio refused BOOT: no bootloader", Dialogs.Message(() => fx.Click("btnWrite_Click")));
+                    Assert.Equal(fail + 1, fx.Count("lblWriteFail"));
+                });
+            }
+            finally
+            {
+                radio.Kill();
+                new WebManagement().SaveCOM(fx.Port);
+            }
+        }
+
+        [Fact]
         public void WriteWithoutFirmwareAsksForIt()
         {
             fx.Ui(() =>
@@ -188,12 +210,9 @@ namespace Tests
         [Fact]
         public void LinkGivesUpOnABlockThatIsAlwaysRefused()
         {
-            string peer = "import os,pty,tty\nm,s=pty.openpty()\ntty.setraw(s)\nprint(os.ttyname(s),flush=True)\nwhile os.read(m,4096): os.write(m,b'\\x15')";
-            File.WriteAllText(Path.Combine(fx.Work, "nak.py"), peer);
-            var nak = RadioFixture.Start("python3", Path.Combine(fx.Work, "nak.py"));
+            var nak = StartPeer("nak.py", "while os.read(m,4096): os.write(m,b'\\x15')");
             try
             {
-                new WebManagement().SaveCOM(nak.StandardOutput.ReadLine());
                 Assert.True(CPS.OpenPort());
                 ExecResult result = CPS.WriteFlash(new byte[100]);
                 Assert.False(result.Result);
@@ -204,6 +223,18 @@ namespace Tests
                 nak.Kill();
                 new WebManagement().SaveCOM(fx.Port);
             }
+        }
+
+        /// <summary>
+        /// Starts a peer on a pseudo-terminal of its own, which runs loop on its side m, and saves
+        /// the peer's port as the program's.
+        /// </summary>
+        private Process StartPeer(string name, string loop)
+        {
+            File.WriteAllText(Path.Combine(fx.Work, name), "import os,pty,tty\nm,s=pty.openpty()\ntty.setraw(s)\nprint(os.ttyname(s),flush=True)\n" + loop);
+            var peer = RadioFixture.Start("python3", Path.Combine(fx.Work, name));
+            new WebManagement().SaveCOM(peer.StandardOutput.ReadLine());
+            return peer;
         }
     }
 }

@@ -297,11 +297,18 @@ namespace BmpDataReadTest
                         PrintMsg(result.Message, true);
                     }
                 }
+                else
+                {
+                    writeFail++;
+                    PrintMsg(result.Message, true);
+                }
 
             }
             catch (Exception fx)
             {
                 Log.Warn(fx);
+                writeFail++;
+                PrintMsg(fx.Message, true);
             }
             finally
             {
