@@ -165,7 +165,7 @@ namespace Tests
             var read = fx.Get<Dictionary<string, string>>("keysDict");
             Assert.Equal("CODE-ONE", read["1A2B3C4D"]);
             Assert.Equal("CODE-TWO", read["FFFF0000"]);
-            Assert.False(read.ContainsKey("12345678"));
+            Assert.Equal("AFTER-A-BLANK", read["12345678"]);
         }
 
         [Fact]

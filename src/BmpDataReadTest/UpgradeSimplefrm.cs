@@ -465,7 +465,7 @@ namespace BmpDataReadTest
                     {
                         StreamReader sr = new StreamReader(fStream);
                         string line;
-                        while (!string.IsNullOrEmpty(line = sr.ReadLine()))
+                        while ((line = sr.ReadLine()) != null)
                         {
                             line = line.ToUpper().Replace("\r", "").Replace("\n", "").Trim();
                             string[] al = line.Split(new char[] { '=' });
@@ -526,6 +526,8 @@ namespace BmpDataReadTest
             catch (Exception ex)
             {
                 Log.Warn(ex);
+                activateFail++;
+                PrintMsg(ex.Message, true);
             }
             finally
             {
@@ -649,6 +651,8 @@ namespace BmpDataReadTest
             catch (Exception ex)
             {
                 Log.Warn(ex);
+                engineerFail++;
+                PrintMsg(ex.Message, true);
             }
             finally
             {
