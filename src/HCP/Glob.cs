@@ -426,11 +426,11 @@ namespace HCP
         {
             // Decodes the buffer into an SAnalogChannel through BytesConverter.
             // ConvertToDigChannel does the same for the digital layout.
-            return (SAnalogChannel)(object)HCP.Pol.Internal.BytesConverter.BytesToStuct(buffer, typeof(SAnalogChannel));
+            return (SAnalogChannel)HCP.Pol.Internal.BytesConverter.BytesToStuct(buffer, typeof(SAnalogChannel));
         }
         public static SDigitalChannel ConvertToDigChannel(byte[] buffer)
         {
-            return (SDigitalChannel)(object)HCP.Pol.Internal.BytesConverter.BytesToStuct(buffer, typeof(SDigitalChannel));
+            return (SDigitalChannel)HCP.Pol.Internal.BytesConverter.BytesToStuct(buffer, typeof(SDigitalChannel));
         }
         /// <summary>
         /// Finds the zone whose ZoneNo is zoneNum, decodes each channel as analog or digital by its
@@ -452,12 +452,12 @@ namespace HCP
                     {
                         if (channel.GetChannelType() == ChannelType.Analog)
                         {
-                            SAnalogChannel o = (SAnalogChannel)(object)HCP.Pol.Internal.BytesConverter.BytesToStuct(channel.ChanDatas, typeof(SAnalogChannel));
+                            SAnalogChannel o = (SAnalogChannel)HCP.Pol.Internal.BytesConverter.BytesToStuct(channel.ChanDatas, typeof(SAnalogChannel));
                             if (o.ChannelNo == chanNum) return channel;
                         }
                         else
                         {
-                            SDigitalChannel o = (SDigitalChannel)(object)HCP.Pol.Internal.BytesConverter.BytesToStuct(channel.ChanDatas, typeof(SDigitalChannel));
+                            SDigitalChannel o = (SDigitalChannel)HCP.Pol.Internal.BytesConverter.BytesToStuct(channel.ChanDatas, typeof(SDigitalChannel));
                             if (o.ChannelNo == chanNum) return channel;
                         }
                     }
@@ -485,12 +485,12 @@ namespace HCP
                     {
                         if (channel.GetChannelType() == ChannelType.Analog)
                         {
-                            SAnalogChannel o = (SAnalogChannel)(object)HCP.Pol.Internal.BytesConverter.BytesToStuct(channel.ChanDatas, typeof(SAnalogChannel));
+                            SAnalogChannel o = (SAnalogChannel)HCP.Pol.Internal.BytesConverter.BytesToStuct(channel.ChanDatas, typeof(SAnalogChannel));
                             if (o.ChannelNo == chanNum) return o.ChannelAlias;
                         }
                         else
                         {
-                            SDigitalChannel o = (SDigitalChannel)(object)HCP.Pol.Internal.BytesConverter.BytesToStuct(channel.ChanDatas, typeof(SDigitalChannel));
+                            SDigitalChannel o = (SDigitalChannel)HCP.Pol.Internal.BytesConverter.BytesToStuct(channel.ChanDatas, typeof(SDigitalChannel));
                             if (o.ChannelNo == chanNum) return o.ChannelAlias;
                         }
                     }
@@ -510,7 +510,7 @@ namespace HCP
             {
                 if (zone.Channels[j].GetChannelType() == HCP.Dal.ChannelType.Analog)
                 {
-                    SAnalogChannel ac = (SAnalogChannel)(object)HCP.Pol.Internal.BytesConverter.BytesToStuct(zone.Channels[j].ChanDatas, typeof(SAnalogChannel));
+                    SAnalogChannel ac = (SAnalogChannel)HCP.Pol.Internal.BytesConverter.BytesToStuct(zone.Channels[j].ChanDatas, typeof(SAnalogChannel));
                     if (ac.ChannelNo > 0 && ac.ChannelNo <= 16)
                         channelCount++;
                     else
@@ -518,7 +518,7 @@ namespace HCP
                 }
                 else
                 {
-                    SDigitalChannel ac = (SDigitalChannel)(object)HCP.Pol.Internal.BytesConverter.BytesToStuct(zone.Channels[j].ChanDatas, typeof(SDigitalChannel));
+                    SDigitalChannel ac = (SDigitalChannel)HCP.Pol.Internal.BytesConverter.BytesToStuct(zone.Channels[j].ChanDatas, typeof(SDigitalChannel));
                     if (ac.ChannelNo > 0 && ac.ChannelNo <= 16)
                         channelCount++;
                     else
@@ -562,7 +562,7 @@ namespace HCP
                     {
                         // Every slot in the zone is decoded with the analog layout to read its
                         // ChannelNo.
-                        SAnalogChannel c = (SAnalogChannel)(object)HCP.Pol.Internal.BytesConverter.BytesToStuct(radio.ZoneList.Zones[i].Channels[j].ChanDatas, typeof(SAnalogChannel));
+                        SAnalogChannel c = (SAnalogChannel)HCP.Pol.Internal.BytesConverter.BytesToStuct(radio.ZoneList.Zones[i].Channels[j].ChanDatas, typeof(SAnalogChannel));
                         if (c.ChannelNo == channel.ChannelNo)
                         {
                             // One serialised array is stored both in the radio and at the same
@@ -592,7 +592,7 @@ namespace HCP
                         radio.ZoneList.Zones[i].Channels = new Channel[16];
                     for (int j = 0; j < radio.ZoneList.Zones[i].Channels.Length; j++)
                     {
-                        SDigitalChannel c = (SDigitalChannel)(object)HCP.Pol.Internal.BytesConverter.BytesToStuct(radio.ZoneList.Zones[i].Channels[j].ChanDatas, typeof(SDigitalChannel));
+                        SDigitalChannel c = (SDigitalChannel)HCP.Pol.Internal.BytesConverter.BytesToStuct(radio.ZoneList.Zones[i].Channels[j].ChanDatas, typeof(SDigitalChannel));
                         if (c.ChannelNo == channel.ChannelNo)
                         {
                             zn.Channels[j].ChanDatas = radio.ZoneList.Zones[i].Channels[j].ChanDatas = HCP.Pol.Internal.BytesConverter.StructToBytes(channel);
