@@ -228,10 +228,10 @@ namespace HCP
             // Both markers are stored as Base64, decoded on each call and compared as ASCII text.
             byte[] zh = Convert.FromBase64String("Y2hpbmVzZQ==");//check language : chinese
             byte[] en = Convert.FromBase64String("ZW5nbGlzaA==");//check language : english
-            string[] ins = Directory.GetFiles(Environment.CurrentDirectory, "*.dat", SearchOption.TopDirectoryOnly);
-            foreach (string line in ins)
+            string[] datFiles = Directory.GetFiles(Environment.CurrentDirectory, "*.dat", SearchOption.TopDirectoryOnly);
+            foreach (string datFile in datFiles)
             {
-                using (Stream iStream = File.OpenRead(line))
+                using (Stream iStream = File.OpenRead(datFile))
                 {
                     // Each .dat file is read whole into memory before it is searched.
                     byte[] buffer = new byte[iStream.Length];
