@@ -145,15 +145,7 @@ namespace BmpDataReadTest
         {
             if (InvokeRequired)
             {
-                MethodInvoker updatepgstatus = null;
-                if (updatepgstatus == null)
-                    updatepgstatus = new MethodInvoker(() =>
-                    {
-                        UpdatePgStatus();
-                    });
-
-                MethodInvoker mk = updatepgstatus;
-                Invoke(mk);
+                Invoke(new MethodInvoker(UpdatePgStatus));
             }
             else
             {
