@@ -249,8 +249,8 @@ namespace BmpDataReadTest
             }
              
             //check port.
-            bool parse = HCP.Pol.CpsCore.CPS.OpenPort();
-            if (!parse)
+            bool portOpened = HCP.Pol.CpsCore.CPS.OpenPort();
+            if (!portOpened)
             {
                 MessageBox.Show("Open COM port failed.");
                 return;
@@ -363,8 +363,8 @@ namespace BmpDataReadTest
             try
             {
                 //check port.
-                bool parse = HCP.Pol.CpsCore.CPS.OpenPort();
-                if (!parse)
+                bool portOpened = HCP.Pol.CpsCore.CPS.OpenPort();
+                if (!portOpened)
                 {
                     PrintMsg("Open COM port failed.", true);
                     return false;
@@ -494,8 +494,8 @@ namespace BmpDataReadTest
                 uint uid = Convert.ToUInt32(txtID.Text, 16);
 
                 //check port.
-                bool parse = HCP.Pol.CpsCore.CPS.OpenPort();
-                if (!parse)
+                bool portOpened = HCP.Pol.CpsCore.CPS.OpenPort();
+                if (!portOpened)
                 {
                     activateFail++;
                     PrintMsg("Open COM port failed.", true);
@@ -564,8 +564,8 @@ namespace BmpDataReadTest
             try
             {
                 //check port.
-                bool parse = HCP.Pol.CpsCore.CPS.OpenPort();
-                if (!parse)
+                bool portOpened = HCP.Pol.CpsCore.CPS.OpenPort();
+                if (!portOpened)
                 {
                     PrintMsg("Open COM port failed.", true);
                     return false;
@@ -593,10 +593,10 @@ namespace BmpDataReadTest
 
         private bool CheckFileName(string Fname)
         {
-            string msg = comboBox_ClientID.Text;
+            string modelName = comboBox_ClientID.Text;
             string fna = Path.GetFileName(Fname);
             string fname = fna.Substring(0,8);
-            if(msg != fname)
+            if(modelName != fname)
             {
                 PrintMsg("The firmware is not in conformity with the NAME with models.", false);
                 return false;
@@ -620,8 +620,8 @@ namespace BmpDataReadTest
             try
             {
                 //check port.
-                bool parse = HCP.Pol.CpsCore.CPS.OpenPort();
-                if (!parse)
+                bool portOpened = HCP.Pol.CpsCore.CPS.OpenPort();
+                if (!portOpened)
                 {
                     engineerFail++;
                     PrintMsg("Open COM port failed.", true);
